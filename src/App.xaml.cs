@@ -1,0 +1,5 @@
+using System.Windows;
+namespace QuariNor
+{
+    public partial class App : Application { }
+}
